@@ -1,0 +1,4 @@
+public class BattleGenerator
+{
+	public static readonly TournamentAdapter TournamentAdapterStatic = new TournamentAdapter();
+}

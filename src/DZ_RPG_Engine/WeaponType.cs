@@ -1,0 +1,9 @@
+namespace DZ_RPG_Engine
+{
+	public enum WeaponType
+	{
+		Sword,
+		Axe,
+		Mace
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using PlayFab.ClientModels;
+
+public interface ICloudSaverAdapter
+{
+	Dictionary<string, string> GetDataToSave();
+
+	void OnDataLoaded(Dictionary<string, UserDataRecord> updatedFields);
+}

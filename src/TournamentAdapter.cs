@@ -1,0 +1,7 @@
+public class TournamentAdapter
+{
+	public void IncreaseGameProgress(int count)
+	{
+		GameData.GetGameData().CurrentProgress += count;
+	}
+}

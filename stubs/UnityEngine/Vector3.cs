@@ -1,0 +1,16 @@
+// Unity stand-in: a point in space (Unity can't run here).
+namespace UnityEngine;
+
+public struct Vector3
+{
+	public float x;
+	public float y;
+	public float z;
+
+	public Vector3(float x, float y, float z)
+	{
+		this.x = x;
+		this.y = y;
+		this.z = z;
+	}
+}
