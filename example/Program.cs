@@ -21,7 +21,7 @@ var analytics = analyticsButton.AddComponent<AnalyticEventOnBtnUp>();
 Host.SetSerialized(analytics, "_oncePerUser", true);
 Host.SetSerialized(analytics, "_eventName", "Open_Shop");
 analyticsButton.SetActive(true);
-var panel = new GameObject().AddComponent<MainCharacteraramsDelta>();
+var panel = new GameObject().AddComponent<MainCharacterParamsDelta>();
 var cage = new GameObject();
 var cageSound = cage.AddComponent<AudioSource>();
 cage.AddComponent<cageOpening>();

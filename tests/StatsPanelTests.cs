@@ -14,7 +14,7 @@ public class StatsPanelTests
 		foreach (var carred in worn.AllCarringObjects.ToList())
 			worn.Breake(carred.CarredRPGGameObject);
 		character.MaxSterngth = 20;
-		var panel = new GameObject().AddComponent<MainCharacteraramsDelta>();
+		var panel = new GameObject().AddComponent<MainCharacterParamsDelta>();
 		Host.Frame(0.1f);
 
 		worn.TryCarryObject(CarringType.RightHand, RPGObjectsAsset.Instance.GetWeapon(1, WeaponType.Sword));

@@ -1,6 +1,6 @@
 using DZ_RPG_Engine;
 using UnityEngine;
-public class MainCharacteraramsDelta : MonoBehaviour
+public class MainCharacterParamsDelta : MonoBehaviour
 {
     #region [fields]
     private float _savedStrength;
