@@ -206,7 +206,6 @@ public class GameDataCloudSaverAdapter : ICloudSaverAdapter
 	private GameData.GoldRewardByDate DeserializeReward(string serialized)
 	{
 		var parts = serialized.Split('|');
-		var ci = CultureInfo.InvariantCulture;
-		return new GameData.GoldRewardByDate(int.Parse(parts[0]), DateTime.Parse(parts[1],ci), parts[2]);
+		return new GameData.GoldRewardByDate(int.Parse(parts[0]), DateTime.Parse(parts[1], CultureInfo.InvariantCulture), parts[2]);
 	}
 }
